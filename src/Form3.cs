@@ -27,7 +27,7 @@ namespace TestProject
             ProcessStartInfo info = new ProcessStartInfo()
             {
                 FileName = "ffmpeg",
-                Arguments = @"ffmpeg -re -i video1.mp4 -c copy -f flv " + cmd,
+                Arguments = @"-re -i video1.mp4 -c copy -f rtsp " + cmd,
                 UseShellExecute = false,
                 RedirectStandardError = true,
                 RedirectStandardOutput = true

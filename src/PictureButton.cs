@@ -57,7 +57,7 @@ namespace TestProject
             dt.Rows.Add(StringMap.GetResourceString("青色"), 8, Color.FromArgb(0, 255, 255));
             dt.Rows.Add(StringMap.GetResourceString("紫色"), 16, Color.Purple); 
             dt.Rows.Add(StringMap.GetResourceString("黄色"), 32, Color.Yellow);          
-            dt.Rows.Add(StringMap.GetResourceString("黑色"), 64, Color.White);
+            dt.Rows.Add(StringMap.GetResourceString("黑色"), 64, Color.Black);
             dt.Rows.Add(StringMap.GetResourceString("白色"), 128, Color.White);
             colorBox.DataSource = dt;
             colorBox.ValueMember = "num";
