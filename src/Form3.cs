@@ -36,7 +36,9 @@ namespace TestProject
             using (Process proc = Process.Start(info))
             {
                 // Blocks the UI thread until ffmpeg exits. With -re the input is read at its
-                // native rate, so the wait lasts about the video's length.
+                // native rate, so the wait lasts about the video's length. ffmpeg's log is read
+                // meanwhile, or a full pipe would stall ffmpeg and the wait would never end.
+                proc.StandardError.ReadToEnd();
                 proc.WaitForExit();
             }
 

@@ -59,7 +59,7 @@ namespace TestProject
             _codevaluePairs.Add(38, "D9");
             _codevaluePairs.Add(39, "D0");
             _codevaluePairs.Add(40, "Return");
-            _codevaluePairs.Add(41, "ESC");
+            _codevaluePairs.Add(41, "ESCAPE");
             _codevaluePairs.Add(42, "Back");
             _codevaluePairs.Add(43, "TAB");
             _codevaluePairs.Add(44, "SPACE");
@@ -88,7 +88,7 @@ namespace TestProject
             _codevaluePairs.Add(68, "F11");
             _codevaluePairs.Add(69, "F12");
             _codevaluePairs.Add(70, "PRintscreen");
-            _codevaluePairs.Add(71, "SCOLL");
+            _codevaluePairs.Add(71, "SCROLL");
             _codevaluePairs.Add(72, "PAUSE");
             _codevaluePairs.Add(73, "INSERT");
             _codevaluePairs.Add(74, "HOME");

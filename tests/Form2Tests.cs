@@ -99,6 +99,14 @@ namespace TestProject.Tests
                 Press(face, Keys.ShiftKey);
                 Assert.Equal("D1", button.Text);
                 Assert.Equal(30, button.KeyByte);
+
+                Press(face, Keys.Escape);
+                Assert.Equal("ESCAPE", button.Text);
+                Assert.Equal(41, button.KeyByte);
+
+                Press(face, Keys.Scroll);
+                Assert.Equal("SCROLL", button.Text);
+                Assert.Equal(71, button.KeyByte);
             }
         }
     

@@ -39,10 +39,13 @@ namespace TestProject.Tests
         /// <summary>
         /// Starts the RTSP server (publishers on 554, players on 8554) and, in a folder of its own,
         /// a 3-second video1.mp4. A player on 8554 counts the packets it receives while Form3's
-        /// button pushes the video.
+        /// button pushes the video. A comment of many lines makes ffmpeg's log outgrow a pipe's
+        /// buffer, as a long video does; a push still running when the player ends is killed.
         /// </summary>
-        [Fact]
-        public void Form3sButtonPublishesVideo1ToTheRtspServer()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1000)]
+        public void Form3sButtonPublishesVideo1ToTheRtspServer(int commentLines)
         {
             string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
@@ -51,7 +54,8 @@ namespace TestProject.Tests
             try
             {
                 Environment.CurrentDirectory = folder;
-                Process make = Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=3:size=320x240:rate=10 -pix_fmt yuv420p video1.mp4");
+                File.WriteAllText("comment.txt", ";FFMETADATA1\ncomment=" + string.Join("\\\n", Enumerable.Repeat(new string('c', 100), commentLines)));
+                Process make = Run("ffmpeg", "-v error -f lavfi -i testsrc=duration=3:size=320x240:rate=10 -i comment.txt -map_metadata 1 -pix_fmt yuv420p video1.mp4");
                 make.WaitForExit();
                 Assert.Equal(0, make.ExitCode);
                 for (int i = 0; i < 50 && !Listening(8554); i++)
@@ -73,6 +77,10 @@ namespace TestProject.Tests
                         if (!probe.WaitForExit(20000))
                         {
                             probe.Kill();
+                        }
+                        foreach (Process push in Process.GetProcessesByName("ffmpeg"))
+                        {
+                            push.Kill();
                         }
                     });
                     player.Start();
