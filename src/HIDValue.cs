@@ -343,7 +343,7 @@ namespace TestProject
                 }
             }
             // 0 is returned for a name found nowhere. val must not be null.
-            return (byte)0x00;
+            return 0;
         }
 
         /// <summary>
@@ -354,35 +354,35 @@ namespace TestProject
         string GetKeyByteString(byte b)
         {
             string str = "";
-            if (((int)b & 0x02) != 0)
+            if ((b & 0x02) != 0)
             {
                 str += "LShift+";
             }
-            if (((int)b & 0x01) != 0)
+            if ((b & 0x01) != 0)
             {
                 str += "LCtrl+";
             }           
-            if (((int)b & 0x08) != 0)
+            if ((b & 0x08) != 0)
             {
                 str += "LWin+";
             }
-            if (((int)b & 0x04) != 0)
+            if ((b & 0x04) != 0)
             {
                 str += "LAlt+";
             }
-            if (((int)b & 0x10) != 0)
+            if ((b & 0x10) != 0)
             {
                 str += "RCtrl+";
             }
-            if (((int)b & 0x40) != 0)
+            if ((b & 0x40) != 0)
             {
                 str += "RAlt+";
             }
-            if (((int)b & 0x20) != 0)
+            if ((b & 0x20) != 0)
             {
                 str += "RShift+";
             }
-            if (((int)b & 0x80) != 0)
+            if ((b & 0x80) != 0)
             {
                 str += "RWin+";
             }

@@ -116,13 +116,6 @@ namespace TestProject
         private void AddArc(GraphicsPath graphicsPath, int index, Rectangle rect)
         {
             float[] angles = { 180, 270, 360, 90 };
-            Point[] point = {
-                        new Point(0, 0),
-                        new Point(this.Width, 0),
-                        new Point(this.Width, this.Height),
-                        new Point(0, this.Height),
-                        new Point(0,0)
-                    };
             graphicsPath.AddArc(rect, angles[index], 90);            
         }
 
@@ -216,8 +209,7 @@ namespace TestProject
                 button1.Text = dr["txt"].ToString();
                 if (EndEvent != null)
                 {
-                    EndArgs endarg = new EndArgs();
-                    EndEvent(null, endarg);
+                    EndEvent(null, new EndArgs());
                 }
             }
         }
@@ -231,8 +223,7 @@ namespace TestProject
             KeyByte = (byte)colorBox.SelectedIndex;
             if (EndEvent != null)
             {
-                EndArgs endarg = new EndArgs();
-                EndEvent(null, endarg);
+                EndEvent(null, new EndArgs());
             }
         }
     }
