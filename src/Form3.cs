@@ -22,12 +22,12 @@ namespace TestProject
 
         private void button1_Click(object sender, EventArgs e)
         {
-            string cmd = @"rtsp://127.0.0.1/s/1";
+            string url = @"rtsp://127.0.0.1/s/1";
 
             ProcessStartInfo info = new ProcessStartInfo()
             {
                 FileName = "ffmpeg",
-                Arguments = @"-re -i video1.mp4 -c copy -f rtsp " + cmd,
+                Arguments = @"-re -i video1.mp4 -c copy -f rtsp " + url,
                 UseShellExecute = false,
                 RedirectStandardError = true,
                 RedirectStandardOutput = true
