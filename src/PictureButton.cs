@@ -54,7 +54,7 @@ namespace TestProject
             dt.Rows.Add(StringMap.GetResourceString("红色"), 1,Color.Red);
             dt.Rows.Add(StringMap.GetResourceString("绿色"), 2, Color.Lime);
             dt.Rows.Add(StringMap.GetResourceString("蓝色"), 4, Color.Blue);
-            dt.Rows.Add(StringMap.GetResourceString("青色"), 8, Color.FromArgb(0, 255, 255));
+            dt.Rows.Add(StringMap.GetResourceString("青色"), 8, Color.Cyan);
             dt.Rows.Add(StringMap.GetResourceString("紫色"), 16, Color.Purple); 
             dt.Rows.Add(StringMap.GetResourceString("黄色"), 32, Color.Yellow);          
             dt.Rows.Add(StringMap.GetResourceString("黑色"), 64, Color.Black);
@@ -104,8 +104,7 @@ namespace TestProject
             // Returning true marks Enter and Space as handled, so they stop here and do not press
             // the inner button.
             if (keyData == Keys.Enter ||
-                keyData == Keys.Space ||
-                keyData == Keys.Enter)
+                keyData == Keys.Space)
             {
                 return true;
             }
