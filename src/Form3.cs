@@ -6,10 +6,6 @@ namespace TestProject
 {
     public partial class Form3 : Form
     {
-        /// <summary>
-        /// Blocks the UI thread until ffmpeg exits. With -re the input is read at its native rate,
-        /// so the wait lasts about the video's length.
-        /// </summary>
         public Form3()
         {
             InitializeComponent();
